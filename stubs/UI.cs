@@ -1,0 +1,4 @@
+// A stand-in for the Unity engine's UI label.
+namespace UnityEngine.UI;
+
+public class Text : Component { public string text; }
