@@ -61,7 +61,7 @@ public class Behaviour : Component { public bool enabled = true; }
 
 public class MonoBehaviour : Behaviour
 {
-    public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Engine.time + time));
+    public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Engine.time + (decimal)time));
 }
 
 public class Transform
@@ -107,9 +107,9 @@ public static class Application { public static bool hasQuit; public static void
 public static class Engine
 {
     public static List<GameObject> scene = [];
-    internal static List<(MonoBehaviour behaviour, string method, double at)> invokes = [];
+    internal static List<(MonoBehaviour behaviour, string method, decimal at)> invokes = [];
     static HashSet<object> started = [], touching = [];
-    internal static double time;
+    internal static decimal time;
 
     internal static List<Component> Live() => scene.Where(o => o.activeSelf).SelectMany(o => o.components).ToList();
 
@@ -119,13 +119,13 @@ public static class Engine
     public static void Frame(params string[] pressed)
     {
         Input.buttons = pressed;
-        time += Time.deltaTime;
+        time += (decimal)Time.deltaTime;
         var behaviours = Live().OfType<MonoBehaviour>().Where(b => b.enabled);
         foreach (var b in behaviours.Where(started.Add).ToList()) Call(b, "Start");
         foreach (var b in behaviours) Call(b, "FixedUpdate");
         foreach (var body in Live().OfType<Rigidbody>().Where(r => r.constraints != RigidbodyConstraints.FreezeAll)) Step(body);
         foreach (var b in behaviours) Call(b, "Update");
-        var due = invokes.FindAll(i => i.at <= time + 0.001);
+        var due = invokes.FindAll(i => i.at <= time);
         invokes.RemoveAll(due.Contains);
         foreach (var i in due) if (scene.Contains(i.behaviour.gameObject)) Call(i.behaviour, i.method);
     }
