@@ -19,11 +19,11 @@ public class GameManager : MonoBehaviour
             gameHasEnded = true;
             // The stop screen shows only after delay seconds, by the method name passed as a
             // string.
-            Invoke("Restart", delay);
+            Invoke("ShowStopScreen", delay);
         }
     }
 
-    void Restart()
+    void ShowStopScreen()
     {
         stopLevelUI.SetActive(true);
     }
